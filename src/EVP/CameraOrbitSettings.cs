@@ -1,0 +1,28 @@
+using UnityEngine;
+
+namespace EVP
+{
+
+	/// <summary>
+	/// Serializable orbit camera values for the inspector. By default the vertical angle is bounded
+	/// from -20 to 80 and the distance from 5 to 50.
+	/// </summary>
+	[System.Serializable]
+	public class CameraOrbitSettings
+	{
+		public float distance = 10f;
+
+		[Space(5)]public float horizontalSpeed = 5f;
+		public float verticalSpeed = 2.5f;
+		public float distanceSpeed = 10f;
+
+		[Space(5)]public float minVerticalAngle = -20f;
+		public float maxVerticalAngle = 80f;
+		public float minDistance = 5f;
+		public float maxDistance = 50f;
+
+		[Space(5)]public float orbitDamping = 4f;
+		public float distanceDamping = 4f;
+	}
+
+}
