@@ -88,8 +88,8 @@ public class UI : MonoBehaviour {
     {
         onClick();
         Time.timeScale = 1;
-        // Clears LevelManager's counter before the scene reloads.
-        LevelManager.p_Targets = 0;
+        // Clears the shot-target count before the scene reloads.
+        LevelSelections.pick_Target = 0;
         Application.LoadLevel("GamesPlay");
 		AdsNetwork.ShowNonIncentiveAd("startapp");
 	}
