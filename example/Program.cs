@@ -11,7 +11,7 @@ public static class Program
         Host.Reset(2);
         LevelListScene list = Scenes.LevelList();
         Host.Frame();
-        PlayerPrefs.SetInt("carrierMode", 1);
+        list.menu.selectMode(1);
         list.menu.currentLevelNo(new GameObject("1"));
         list.menu.Next();
         while (SceneManager.GetActiveScene().name != "GamePlay")

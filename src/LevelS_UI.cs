@@ -31,12 +31,12 @@ public class LevelS_UI : MonoBehaviour {
 			levels[i].SetActive(true);
 		}
 		
-		if (PlayerPrefs.GetInt ("UnlockedLevel", 0).Equals (0))
+		if (PlayerPrefs.GetInt ("UnlockLevel", 0).Equals (0))
 		{
-			PlayerPrefs.SetInt("UnlockedLevel", 0);
+			PlayerPrefs.SetInt("UnlockLevel", 0);
         }
         popUp.SetActive(false);
-        unlockedLevels = PlayerPrefs.GetInt("UnlockedLevel", 0);
+        unlockedLevels = PlayerPrefs.GetInt("UnlockLevel", 0);
         _setLevels();
     }
 
@@ -54,7 +54,7 @@ public class LevelS_UI : MonoBehaviour {
             locks[i].SetActive(false);
         }
 
-        PlayerPrefs.SetInt("LevelId", unlockedLevels);
+        PlayerPrefs.SetInt("LevelID", unlockedLevels);
     }
 
 	/// <summary>
@@ -71,7 +71,7 @@ public class LevelS_UI : MonoBehaviour {
                 unlocks[i].SetActive(false);
             }
 
-            PlayerPrefs.SetInt("LevelId", int.Parse(levelNumber.name) - 1);
+            PlayerPrefs.SetInt("LevelID", int.Parse(levelNumber.name) - 1);
             unlocks[int.Parse(levelNumber.name) - 1].gameObject.SetActive(true);
         }
 		else if(!popUp.activeSelf)

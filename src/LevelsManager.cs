@@ -48,7 +48,7 @@ public class LevelsManager : MonoBehaviour {
 		case 2:
 			destroyObjectLimit=4;
 			mailbox="mailbox";
-			Debug.Log(characterSpawnPoint[0].gameObject.name);
+			Debug.Log(characterSpawnPoint[1].gameObject.name);
 			GamePlaymanager._instance.character.transform.position=characterSpawnPoint[1].transform.position;
 			break;
 

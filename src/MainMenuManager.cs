@@ -92,6 +92,17 @@ public class MainMenuManager : MonoBehaviour {
 		}
 		Application.OpenURL (UserPreferences.rateUsLink);
 	}
+	/// <summary>
+	/// The mode buttons pass their mode; DinoCollisions scores targets only when "carrierMode" is 1.
+	/// </summary>
+	public void selectMode (int mode) {
+		if (SoundManager.instance != null) {
+			SoundManager.instance.playGenralButtonSound ();
+		}
+		PlayerPrefs.SetInt ("carrierMode", mode);
+		modePanel.SetActive (false);
+		levelSelectionPanel.SetActive (true);
+	}
 	public void goToItems () {
 		garagePanel.SetActive (true);
 		mainMenuPanel.SetActive (false);
@@ -205,11 +216,24 @@ public class MainMenuManager : MonoBehaviour {
 		if (SoundManager.instance != null) {
 			SoundManager.instance.playGenralButtonSound ();
 		}
+		vCounter = (vCounter + 1) % totalVehicles;
+		showItem ();
 	}
 
 	public void previousItem() {
 		if (SoundManager.instance != null) {
 			SoundManager.instance.playGenralButtonSound ();
+		}
+		vCounter = (vCounter + totalVehicles - 1) % totalVehicles;
+		showItem ();
+	}
+
+	/// <summary>
+	/// Shows the current vehicle alone; the steps above wrap vCounter over 0..totalVehicles-1.
+	/// </summary>
+	void showItem () {
+		for (int i = 0; i < totalVehicles; i++) {
+			items [i].SetActive (i == vCounter);
 		}
 	}
 

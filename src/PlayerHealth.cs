@@ -28,10 +28,9 @@ public class PlayerHealth : MonoBehaviour
 
     public void _PlayerHeathDec(int demage)
     {
-		// The bar width is set before subtracting, so it trails by one hit. At 100, taking 10
-		// shows 100 and leaves health at 90.
-		healthbar.sizeDelta = new Vector2(maxHealth, healthbar.sizeDelta.y);
         maxHealth = maxHealth - demage;
+		// The bar width follows the health left: at 100, taking 10 shows 90.
+		healthbar.sizeDelta = new Vector2(maxHealth, healthbar.sizeDelta.y);
         if (maxHealth <= 0f)
         {
             Debug.Log("Die...........");
