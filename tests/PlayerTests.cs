@@ -29,6 +29,34 @@ public class PlayerTests : EngineTest
     }
 
     [Fact]
+    public void Raycast_NoDamageWithinOneAndAHalfSecondsOfAShotOrBeyondTwelveUnits()
+    {
+        var scene = new ShooterScene(false);
+        var enemy = Scenes.Make("enemy");
+        enemy.tag = "Enemy";
+        enemy.transform.position = new Vector3(0, 0, 5);
+        enemy.AddComponent<Collider>();
+        var ai = enemy.AddComponent<AI_Enemy>();
+        var attack = scene.dino.GetComponent<Raycast>();
+        attack.onClick();
+        Host.Run(1);
+        attack.onClick();
+        Host.Run(1);
+        Assert.Equal(90, ai.health);
+
+        enemy.transform.position = new Vector3(0, 0, 12.6f);
+        Host.Run(1);
+        attack.onClick();
+        Host.Run(1);
+        Assert.Equal(90, ai.health);
+        enemy.transform.position = new Vector3(0, 0, 12.4f);
+        Host.Run(1.5f);
+        attack.onClick();
+        Host.Run(1);
+        Assert.Equal(80, ai.health);
+    }
+
+    [Fact]
     public void Job14_MobileButtonsSetTheInputState()
     {
         var input = Scenes.Make("input").AddComponent<InputControl>();
