@@ -10,7 +10,7 @@ namespace UnityEngine
     public static class Time
     {
         /// <summary>The last frame's time, times timeScale.</summary>
-        public static float deltaTime;
+        public static float deltaTime { get; internal set; }
         public static float timeScale = 1f;
     }
 

@@ -135,7 +135,7 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        internal bool awoken;
+        internal bool awoken, started;
 
         public GameObject gameObject { get; internal set; }
 
