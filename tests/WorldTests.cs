@@ -43,8 +43,9 @@ public class WorldTests : EngineTest
         dynamic ai = car.AddComponent<T>();
         ai.wpp = wpp;
         ai.waypoints = new GameObject[3];
-        Scenes.Make("wheel").transform.SetParent(car.transform);
-        car.transform.GetChild(0).gameObject.AddComponent<SWSWheelRotation>();
+        var wheel = Scenes.Make("wheel");
+        wheel.transform.SetParent(car.transform);
+        wheel.AddComponent<SWSWheelRotation>();
         return car;
     }
 

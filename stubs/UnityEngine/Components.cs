@@ -123,8 +123,9 @@ namespace UnityEngine
                     continue;
                 Vector3 toCenter = go.transform.position - origin;
                 float along = Vector3.Dot(toCenter, dir);
-                float offSquared = Vector3.Dot(toCenter, toCenter) - along * along;
-                if (Vector3.Length(toCenter) <= radius || along < 0 || offSquared > radius * radius)
+                float centerSquared = Vector3.Dot(toCenter, toCenter);
+                float offSquared = centerSquared - along * along;
+                if (centerSquared <= radius * radius || along < 0 || offSquared > radius * radius)
                     continue;
                 float distance = along - (float)System.Math.Sqrt(radius * radius - offSquared);
                 if (distance <= nearest)
