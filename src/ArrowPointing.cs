@@ -18,7 +18,7 @@ public class ArrowPointing : MonoBehaviour
         // Slides along its own down axis only during the first second, then stays still.
         if(pt < 1)
         {
-            transform.Translate(-transform.up * Time.deltaTime);
+            transform.Translate(Vector3.down * Time.deltaTime);
         }
     }
 }

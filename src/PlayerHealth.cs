@@ -31,10 +31,10 @@ public class PlayerHealth : MonoBehaviour
         maxHealth = maxHealth - demage;
 		// The bar width follows the health left: at 100, taking 10 shows 90.
 		healthbar.sizeDelta = new Vector2(maxHealth, healthbar.sizeDelta.y);
-        if (maxHealth <= 0f)
+        if (maxHealth <= 0f && maxHealth + demage > 0f)
         {
             Debug.Log("Die...........");
-            // The fail panel appears 2 s later. Each hit at or below zero schedules another Wait.
+            // The fail panel appears 2 s later. Only the hit that ends the health schedules Wait.
             Invoke("Wait", 2);
             GamePlaySound.audio_Instance.Audio.Pause();
             UI.ui_Intance.audio.PlayOneShot(UI.ui_Intance.levelFail_Sound);

@@ -15,7 +15,7 @@ public class SWSWheelRotation : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 
-		// Spins about local x every frame. The deltaTime term adds 500 degrees per second.
-		gameObject.transform.Rotate(transform.rotation.x + Time.deltaTime * 500.0f,0,0);
+		// Spins about local x at 500 degrees per second.
+		gameObject.transform.Rotate(Time.deltaTime * 500.0f,0,0);
 	}
 }

@@ -70,7 +70,7 @@ public class UI : MonoBehaviour {
         onClick();
         // The time scale carries across scene loads, so it is reset before leaving.
         Time.timeScale = 1;
-        string sceneName= "Main";
+        string sceneName= "MainMenu";
         SceneManager.LoadScene(sceneName);
         AdsNetwork.ShowNonIncentiveAd("unity");
     }
@@ -90,7 +90,7 @@ public class UI : MonoBehaviour {
         Time.timeScale = 1;
         // Clears the shot-target count before the scene reloads.
         LevelSelections.pick_Target = 0;
-        Application.LoadLevel("GamesPlay");
+        Application.LoadLevel("GamePlay");
 		AdsNetwork.ShowNonIncentiveAd("startapp");
 	}
 
@@ -100,7 +100,7 @@ public class UI : MonoBehaviour {
         Time.timeScale = 1;
         // Advances the stored level id. GetInt returns 0 when the key is missing.
         PlayerPrefs.SetInt("LevelID", PlayerPrefs.GetInt("LevelID")+1);
-        SceneManager.LoadScene("LevelsSelection");
+        SceneManager.LoadScene("LevelSelection");
     }
 
     public void onLater()

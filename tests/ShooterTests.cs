@@ -194,6 +194,8 @@ public class ShooterTests : EngineTest
         for (int i = 0; i < 9; i++)
             health._PlayerHeathDec(10);
         Assert.Equal(0, bar.sizeDelta.x);
+        health._PlayerHeathDec(10);
+        Assert.Single(Host.Played, p => p.Value == scene.ui.levelFail_Sound);
         FailsAfter(scene, 2);
     }
 
@@ -219,13 +221,13 @@ public class ShooterTests : EngineTest
         PlayerPrefs.SetInt("LevelID", 3);
         new ShooterScene().ui.onNext();
         Assert.Equal(4, PlayerPrefs.GetInt("LevelID"));
-        Assert.Equal("LevelsSelection", SceneAfterFrame());
+        Assert.Equal("LevelSelection", SceneAfterFrame());
         LevelSelections.pick_Target = 3;
         new ShooterScene().ui.onRestart();
         Assert.Equal(0, LevelSelections.pick_Target);
         Assert.Equal("startapp", AdsNetwork.lastNetwork);
-        Assert.Equal("GamesPlay", SceneAfterFrame());
+        Assert.Equal("GamePlay", SceneAfterFrame());
         new ShooterScene().ui.onMainMenu();
-        Assert.Equal("Main", SceneAfterFrame());
+        Assert.Equal("MainMenu", SceneAfterFrame());
     }
 }
