@@ -3,7 +3,7 @@ using UnityEngine;
 public class ArrowPointing : MonoBehaviour
 {
 
-    float pt = 0;
+    float elapsed = 0;
     bool flag = true;
     // Use this for initialization
     void Start()
@@ -14,9 +14,9 @@ public class ArrowPointing : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        pt = pt + Time.deltaTime;
+        elapsed = elapsed + Time.deltaTime;
         // Slides along its own down axis only during the first second, then stays still.
-        if(pt < 1)
+        if(elapsed < 1)
         {
             transform.Translate(Vector3.down * Time.deltaTime);
         }

@@ -48,14 +48,14 @@ public class GamePlaymanager : MonoBehaviour {
 		if (!GamePlayUI._instance.successPanel.activeSelf) {
 			Debug.Log("complete");
 			GamePlayUI._instance.successPanel.SetActive(true);
-			int a=PlayerPrefs.GetInt("levelno");
-			a++;
-			PlayerPrefs.SetInt("levelno",a);
-			int b=PlayerPrefs.GetInt ("totallevels");
+			int levelno=PlayerPrefs.GetInt("levelno");
+			levelno++;
+			PlayerPrefs.SetInt("levelno",levelno);
+			int totallevels=PlayerPrefs.GetInt ("totallevels");
 			// "totallevels" only ever rises, so replaying an earlier level never locks later ones.
-			if(b<a){
-				b=a;
-				PlayerPrefs.SetInt ("totallevels",b);
+			if(totallevels<levelno){
+				totallevels=levelno;
+				PlayerPrefs.SetInt ("totallevels",totallevels);
 			}
 			Invoke("levelEndDelay",0.2f);
 		}

@@ -8,7 +8,7 @@ public class Loading : MonoBehaviour {
 
 	private string sceneName="GamePlay";
 	private AsyncOperation async;
-	private float perx = 0;
+	private float percent = 0;
 	private string str = string.Empty;
 	
 	public Image bar;
@@ -51,18 +51,18 @@ public class Loading : MonoBehaviour {
 	
 	void ProgressBarCount () {
 		
-		perx=perx+10;
+		percent=percent+10;
 		
 		// Exact float checks hold because 10 added to a whole number stays exact; a step that does
 		// not divide 60 and 100 would skip both checks and never stop the repeat.
-		if(perx==60)
+		if(percent==60)
 		{
 			ActivateScene();
 		}
-		if(perx==100)
+		if(percent==100)
 		{
 			CancelInvoke("ProgressBarCount");
 		}
-		bar.GetComponent<Image>().fillAmount=perx/100;
+		bar.GetComponent<Image>().fillAmount=percent/100;
 	}
 }

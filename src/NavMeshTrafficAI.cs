@@ -64,16 +64,16 @@ public class NavMeshTrafficAI : MonoBehaviour {
 			GetComponent<NavMeshAgent> ().enabled = false;
 			isStopedByCharacter = true;
 			SWSWheelRotation[] wheelList = GetComponentsInChildren<SWSWheelRotation> ();
-			foreach (SWSWheelRotation E1 in wheelList) {
-				E1.enabled = false;
+			foreach (SWSWheelRotation wheel in wheelList) {
+				wheel.enabled = false;
 			}
 		}
 		if (other.gameObject.CompareTag ("Traffic")) {
 			if (isStopedByCharacter == true) {
 				GetComponent<NavMeshAgent> ().enabled = false;
 				SWSWheelRotation[] wheelList = GetComponentsInChildren<SWSWheelRotation> ();
-				foreach (SWSWheelRotation E1 in wheelList) {
-					E1.enabled = false;
+				foreach (SWSWheelRotation wheel in wheelList) {
+					wheel.enabled = false;
 				}
 			}
 		}
@@ -86,8 +86,8 @@ public class NavMeshTrafficAI : MonoBehaviour {
 				agent.SetDestination (waypoints [nextWayPointIndex].transform.position);
 				isStopedByCharacter = false;
 				SWSWheelRotation[] wheelList = GetComponentsInChildren<SWSWheelRotation> ();
-				foreach (SWSWheelRotation E1 in wheelList) {
-					E1.enabled = true;
+				foreach (SWSWheelRotation wheel in wheelList) {
+					wheel.enabled = true;
 				}
 			}
 		}

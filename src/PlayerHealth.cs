@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class PlayerHealth : MonoBehaviour 
 {
     public static PlayerHealth player_Instance = null;
-    private float maxHealth = 100;
+    private float health = 100;
 
     [SerializeField]
     private RectTransform healthbar;
@@ -28,10 +28,10 @@ public class PlayerHealth : MonoBehaviour
 
     public void _PlayerHeathDec(int demage)
     {
-        maxHealth = maxHealth - demage;
+        health = health - demage;
 		// The bar width follows the health left: at 100, taking 10 shows 90.
-		healthbar.sizeDelta = new Vector2(maxHealth, healthbar.sizeDelta.y);
-        if (maxHealth <= 0f && maxHealth + demage > 0f)
+		healthbar.sizeDelta = new Vector2(health, healthbar.sizeDelta.y);
+        if (health <= 0f && health + demage > 0f)
         {
             Debug.Log("Die...........");
             // The fail panel appears 2 s later. Only the hit that ends the health schedules Wait.

@@ -4,7 +4,7 @@ using System.Collections;
 public class Raycast : MonoBehaviour {
     
     public float maxDistance =12;
-    private bool isTrue = true;
+    private bool canDamage = true;
     
    void Start()
     {
@@ -31,7 +31,7 @@ public class Raycast : MonoBehaviour {
        
         if (Physics.Raycast(transform.position, transform.forward, out hit, maxDistance))
         {
-            if (isTrue.Equals(true) && hit.transform.gameObject.tag == "Enemy")   ////Hit
+            if (canDamage.Equals(true) && hit.transform.gameObject.tag == "Enemy")   ////Hit
             {
                 Debug.Log("Attack.....");
                 hit.transform.gameObject.GetComponent<AI_Enemy>().Take_Damage(10);
@@ -39,9 +39,9 @@ public class Raycast : MonoBehaviour {
         }
 
         // For 1.5 s after this, other Shoot runs still play the attack but deal no damage.
-        isTrue = false;
+        canDamage = false;
         yield return new WaitForSeconds(1.5f);
-        isTrue = true;
+        canDamage = true;
     }
 
 }

@@ -26,12 +26,12 @@ public class SceneLoding : MonoBehaviour
         {
             // Async loading progress holds at 0.9 until activation, so dividing by 0.9 maps it to
             // 0..1. A progress of 0.45 shows 50%.
-            float _progess = Mathf.Clamp01(operation.progress / 0.9f);
+            float progress = Mathf.Clamp01(operation.progress / 0.9f);
 
-            progressBar.value = _progess;  
+            progressBar.value = progress;  
 
             // Ceiling makes any progress above zero show at least 1%.
-            int _tempValue = (int)Math.Ceiling(_progess * 100);                           //***********uplodeing value***********
+            int _tempValue = (int)Math.Ceiling(progress * 100);                           //***********uplodeing value***********
             progressText.text = _tempValue + "%";
             yield return null;
         }
