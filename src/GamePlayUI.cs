@@ -85,9 +85,7 @@ public class GamePlayUI : MonoBehaviour {
 			SoundManager.instance.playGenralButtonSound();
 
 		Time.timeScale =1;
-		int temp = PlayerPrefs.GetInt ("levelno");
-		temp--;
-		PlayerPrefs.SetInt ("levelno", temp);
+		PlayerPrefs.SetInt ("levelno", PlayerPrefs.GetInt ("levelno") - 1);
 		AdsNetwork.ShowNonIncentiveAd ("chartboost");
 		SceneManager.LoadScene (3);
 	}

@@ -31,8 +31,7 @@ public class SceneLoding : MonoBehaviour
             progressBar.value = progress;  
 
             // Ceiling makes any progress above zero show at least 1%.
-            int _tempValue = (int)Math.Ceiling(progress * 100);                           //***********uplodeing value***********
-            progressText.text = _tempValue + "%";
+            progressText.text = (int)Math.Ceiling(progress * 100) + "%";                  //***********uplodeing value***********
             yield return null;
         }
 

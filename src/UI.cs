@@ -70,8 +70,7 @@ public class UI : MonoBehaviour {
         onClick();
         // The time scale carries across scene loads, so it is reset before leaving.
         Time.timeScale = 1;
-        string sceneName= "MainMenu";
-        SceneManager.LoadScene(sceneName);
+        SceneManager.LoadScene("MainMenu");
         AdsNetwork.ShowNonIncentiveAd("unity");
     }
 
